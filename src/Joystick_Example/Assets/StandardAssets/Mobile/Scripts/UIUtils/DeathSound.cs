@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class DeathSound : MonoBehaviour {
+
+	public AudioClip clip;
+		
+	void  OnTriggerEnter(Collider nesne)
+	{		
+
+		if(nesne.GetComponent<Collider>().tag == "ölüm")
+		{
+			GetComponent<AudioSource>().clip = clip;
+			GetComponent<AudioSource>().Play();
+
+		}
+	}
+
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class KameraHareket : MonoBehaviour 
+{
+	public Transform kupObjesi;
+	Transform kameraObjesi;
+	Joystick joystick;
+	
+	void Start () 
+	{
+		kameraObjesi = Camera.main.transform;
+		joystick = GetComponent(typeof(Joystick)) as Joystick;
+	}
+
+	void Update () 
+	{
+		transform.position = kupObjesi.position;
+		
+		Vector2 girdi = Vector2.zero;
+		girdi = joystick.sonuc;
+
+		transform.Rotate(0, girdi.x * 120 * Time.deltaTime, 0);
+		kameraObjesi.RotateAround(transform.position, transform.right, girdi.y * 120 * Time.deltaTime);
+	}
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class KupHareket : MonoBehaviour 
+{
+	public float gucMiktari = 12;
+	
+	Transform kameraParentObjesi;
+	Joystick joystick;
+	
+	void Start () 
+	{
+		kameraParentObjesi = Camera.main.transform.parent;
+		joystick = GetComponent(typeof(Joystick)) as Joystick;
+	}
+
+	void FixedUpdate()
+	{	
+		if(Input.GetKeyDown(KeyCode.Escape))
+			Application.Quit();
+			
+		Vector3 pozisyon = transform.position;
+		pozisyon.y += 0.5f;
+		
+		Vector2 girdi = Vector2.zero;
+		girdi = joystick.sonuc;
+		
+		GetComponent<Rigidbody>().AddForceAtPosition(kameraParentObjesi.right * girdi.x*gucMiktari, pozisyon);
+		GetComponent<Rigidbody>().AddForceAtPosition(kameraParentObjesi.forward * girdi.y*gucMiktari, pozisyon);
+	}
+	
+}

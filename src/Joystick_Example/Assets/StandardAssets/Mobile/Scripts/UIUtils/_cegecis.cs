@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class ücegecis : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	void OnTriggerEnter(Collider nesne)
+	{
+		if(nesne.GetComponent<Collider>().tag == "üce")
+		{
+			Application.LoadLevel("ucuncu");
+		}
+	}
+}
