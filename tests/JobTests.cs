@@ -76,9 +76,12 @@ public class JobTests
 		Assert.Equal(0.0024f, scene.cube.transform.position.x, 4);
 	}
 
-	[Fact]
-	public void EscapeQuits()
+	[Theory]
+	[InlineData("")]
+	[InlineData("enter ölüm")]
+	public void EscapeQuits(string before)
 	{
+		scene.Frame(before);
 		Assert.EndsWith("quit True", scene.Frame("escape"));
 	}
 

@@ -13,11 +13,14 @@ public class KupHareket : MonoBehaviour
 		joystick = GetComponent(typeof(Joystick)) as Joystick;
 	}
 
-	void FixedUpdate()
-	{	
+	void Update()
+	{
 		if(Input.GetKeyDown(KeyCode.Escape))
 			Application.Quit();
-			
+	}
+
+	void FixedUpdate()
+	{	
 		Vector3 pozisyon = transform.position;
 		pozisyon.y += 0.5f;
 		
