@@ -153,8 +153,7 @@ namespace UnityEngine
 			return component;
 		}
 
-		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
-		public Component GetComponent(Type type) { return components.Find(type.IsInstanceOfType); }
+		public T GetComponent<T>() where T : Component { return components.OfType<T>().FirstOrDefault(); }
 	}
 
 	public class Component
@@ -164,7 +163,6 @@ namespace UnityEngine
 		public string tag { get { return gameObject.tag; } }
 
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 	}
 
 	public class Behaviour : Component { }

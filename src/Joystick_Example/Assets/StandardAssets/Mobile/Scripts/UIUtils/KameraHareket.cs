@@ -9,7 +9,7 @@ public class KameraHareket : MonoBehaviour
 	void Start () 
 	{
 		kameraObjesi = Camera.main.transform;
-		joystick = GetComponent(typeof(Joystick)) as Joystick;
+		joystick = GetComponent<Joystick>();
 	}
 
 	void Update () 

@@ -10,7 +10,7 @@ public class KupHareket : MonoBehaviour
 	void Start () 
 	{
 		kameraParentObjesi = Camera.main.transform.parent;
-		joystick = GetComponent(typeof(Joystick)) as Joystick;
+		joystick = GetComponent<Joystick>();
 	}
 
 	void Update()
