@@ -226,9 +226,8 @@ public class Joystick : MonoBehaviour
 	
 	public void OnGUI()
 	{
-		float gorunurlukTemp = gorunurluk;
 		Color renk = GUI.color;
-		renk.a = gorunurlukTemp;
+		renk.a = gorunurluk;
 		GUI.color = renk;
 		
 		GUI.DrawTexture(joystickGorunumRect, joystickTexture);

@@ -16,8 +16,7 @@ public class KameraHareket : MonoBehaviour
 	{
 		transform.position = kupObjesi.position;
 		
-		Vector2 girdi = Vector2.zero;
-		girdi = joystick.sonuc;
+		Vector2 girdi = joystick.sonuc;
 
 		transform.Rotate(0, girdi.x * 120 * Time.deltaTime, 0);
 		kameraObjesi.RotateAround(transform.position, transform.right, girdi.y * 120 * Time.deltaTime);

@@ -24,8 +24,7 @@ public class KupHareket : MonoBehaviour
 		Vector3 pozisyon = transform.position;
 		pozisyon.y += 0.5f;
 		
-		Vector2 girdi = Vector2.zero;
-		girdi = joystick.sonuc;
+		Vector2 girdi = joystick.sonuc;
 		
 		GetComponent<Rigidbody>().AddForceAtPosition(kameraParentObjesi.right * girdi.x*gucMiktari, pozisyon);
 		GetComponent<Rigidbody>().AddForceAtPosition(kameraParentObjesi.forward * girdi.y*gucMiktari, pozisyon);
