@@ -21,7 +21,7 @@ public class DeathHandler : MonoBehaviour {
 	
 	void  OnTriggerEnter(Collider nesne)
 	{		
-		if(nesne.GetComponent<Collider>().tag == "ölüm")
+		if(nesne.tag == "ölüm")
 		{
 			sonpanel.SetActive(true);
 			pause.SetActive(false);

@@ -7,7 +7,7 @@ public class DeathSound : MonoBehaviour {
 	void  OnTriggerEnter(Collider nesne)
 	{		
 
-		if(nesne.GetComponent<Collider>().tag == "ölüm")
+		if(nesne.tag == "ölüm")
 		{
 			GetComponent<AudioSource>().clip = clip;
 			GetComponent<AudioSource>().Play();

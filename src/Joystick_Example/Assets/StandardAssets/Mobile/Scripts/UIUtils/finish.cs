@@ -17,7 +17,7 @@ public class finish : MonoBehaviour {
 	
 	void  OnTriggerEnter(Collider nesne)
 	{		
-		if(nesne.GetComponent<Collider>().tag == "finish")
+		if(nesne.tag == "finish")
 		{
 			fpanel.SetActive(true);
 			Time.timeScale = 0;	

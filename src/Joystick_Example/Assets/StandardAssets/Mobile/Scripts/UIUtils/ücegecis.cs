@@ -14,7 +14,7 @@ public class ücegecis : MonoBehaviour {
 	
 	void OnTriggerEnter(Collider nesne)
 	{
-		if(nesne.GetComponent<Collider>().tag == "üce")
+		if(nesne.tag == "üce")
 		{
 			Application.LoadLevel("ucuncu");
 		}
